@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class oscillation : MonoBehaviour
+{
+    Vector3 startingPostion;
+    [SerializeField] Vector3 movementvector;
+    [Range(0,1)] [SerializeField] float movementFactor;
+    [SerializeField] float period;
+    // Start is called before the first frame update
+    void Start()
+    {
+        startingPostion = transform.position;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // A zero or negative period would divide by zero below, so the object stays put.
+        if(period<=Mathf.Epsilon) {return;}
+
+        float cycles = Time.time / period;
+        const float tawu = Mathf.PI* 2 ;
+        float sinfactor = Mathf.Sin(tawu*cycles);
+        // Maps sine from -1..1 to 0..1, e.g. sine 0 gives half the movement vector.
+        movementFactor = (sinfactor + 1f) / 2f;
+        Vector3 Offset = movementvector * movementFactor;
+        transform.position = startingPostion + Offset;
+        
+    }
+}
