@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine, not Unity: only what src/ calls, plus the player loop that drives it.
+// A plain stand-in for the Unity engine: what src/ calls, and a player loop to drive it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
