@@ -8,7 +8,6 @@ using UnityEngine.SceneManagement;
 public static class Play {
     static GameObject rocket, obstacle;
 
-    // Scene loading sets the private serialized fields.
     static void Set(object script, params (string field, object value)[] fields) {
         foreach (var (field, value) in fields)
             script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
@@ -30,9 +29,10 @@ public static class Play {
         SceneManager.sceneCountInBuildSettings = 3;
         Time.now = 0;
         Time.deltaTime = 0.1f;
+        Input.held = new();
         SceneManager.LoadScene(0);
         for (string line; (line = Console.ReadLine()) != null;) {
-            Input.held.Clear();
+            (Input.was, Input.held) = (Input.held, new());
             var tags = new List<string>();
             foreach (var word in line.Split(' ', StringSplitOptions.RemoveEmptyEntries))
                 if (Enum.TryParse(word, true, out KeyCode key)) Input.held.Add(key); else tags.Add(word);

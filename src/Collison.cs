@@ -33,7 +33,7 @@ public class Collison : MonoBehaviour
     /// Pressing L skips straight to the next level, ignoring the transition flag.
     /// </summary>
     void cheat() {
-        if(Input.GetKey(KeyCode.L)) {
+        if(Input.GetKeyDown(KeyCode.L)) {
             LoadLevel();
         }
     }

@@ -23,7 +23,8 @@ public struct Vector3 {
 }
 
 public static class Mathf { public const float PI = (float)Math.PI, Epsilon = float.Epsilon; public static float Sin(float f) => (float)Math.Sin(f); }
-public static class Input { public static HashSet<KeyCode> held = new(); public static bool GetKey(KeyCode key) => held.Contains(key); }
+public static class Input { public static HashSet<KeyCode> held = new(), was = new();
+    public static bool GetKey(KeyCode key) => held.Contains(key); public static bool GetKeyDown(KeyCode key) => GetKey(key) && !was.Contains(key); }
 public static class Time { public static float deltaTime; public static decimal now; public static float time => (float)now; }
 public class Transform { public Vector3 position, eulerAngles; public void Rotate(Vector3 angles) => eulerAngles += angles; }
 public class Rigidbody { public bool freezeRotation; public Vector3 force; public void AddRelativeForce(Vector3 f) => force += f; }
@@ -53,7 +54,6 @@ public class MonoBehaviour {
     public T GetComponent<T>() => gameObject.GetComponent<T>();
     public void Invoke(string methodName, float time) => Player.invokes.Add((this, methodName, Time.now + (decimal)time));
 
-    // Messages are private; Start comes first.
     internal void Send(string message, params object[] args) {
         if (!started) { started = true; Send("Start"); }
         GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(this, args);

@@ -35,13 +35,13 @@ public class Tests {
 
     [Fact]
     public void LandingPadSucceedsAndLoadsTheNextSceneWrapping() {
-        var lines = Run(["l", "l", "landingpad", .. new string[10]]);
-        Assert.Contains("scene=2 force=(0, 0, 0) z=0 sound=success", lines[11]);
-        Assert.Contains("scene=0 ", lines[12]);
+        var lines = Run(["l", "", "l", "landingpad", .. new string[10]]);
+        Assert.Contains("scene=2 force=(0, 0, 0) z=0 sound=success", lines[12]);
+        Assert.Contains("scene=0 ", lines[13]);
     }
 
     [Fact]
-    public void LSkipsToTheNextScene() => Assert.Contains("scene=1 ", Run("l")[0]);
+    public void LSkipsToTheNextScene() => Assert.Contains("scene=1 ", Run("l", "l")[1]);
 
     [Fact]
     public void ObstacleSwingsOverItsPeriodAndStaysPutWithPeriodZero() {
