@@ -23,7 +23,7 @@ public struct Vector3 {
 }
 
 public static class Mathf { public const float PI = (float)Math.PI, Epsilon = float.Epsilon; public static float Sin(float f) => (float)Math.Sin(f); }
-public static class Input { public static HashSet<KeyCode> held = new(), was = new();
+public static class Input { public static HashSet<KeyCode> held = new(), was;
     public static bool GetKey(KeyCode key) => held.Contains(key); public static bool GetKeyDown(KeyCode key) => GetKey(key) && !was.Contains(key); }
 public static class Time { public static float deltaTime; public static decimal now; public static float time => (float)now; }
 public class Transform { public Vector3 position, eulerAngles; public void Rotate(Vector3 angles) => eulerAngles += angles; }
