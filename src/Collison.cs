@@ -65,8 +65,7 @@ public class Collison : MonoBehaviour
       SceneManager.LoadScene(nextSceneIndex);
     }
     void ReloadLevel() {
-       int reloadSceneIndex =  SceneManager.GetActiveScene().buildIndex; 
-       SceneManager.LoadScene(reloadSceneIndex);
+       SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex);
 
     }
     }
